@@ -1,0 +1,16 @@
+[System.Serializable]
+public partial class scoreShow : UnityEngine.MonoBehaviour
+{
+    /// <summary>
+    /// Score
+    /// </summary>
+    public void Score(int sco)
+    {
+        // One digit: div 1000, sco 4567 gives 567 / 100 = 5; div must be 10 or more.
+        b = (int)UnityEngine.Mathf.Floor((float)(sco % div / (div / 10)));
+    }
+
+    public void Main()
+    {
+    }
+}

@@ -1,0 +1,222 @@
+using PlayFab;
+using PlayFab.ClientModels;		//Required to access structures for parameters or responses
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Reads one page of a leaderboard and copies up to ten entries into the numbered slot fields.
+/// actCon is 0 before a reply, 1 on success and 2 on error.
+/// </summary>
+public class pfGetLeaderboard : MonoBehaviour 
+	{
+    public string pfStatisticsName;
+    public int actCon = 0;
+
+    public List<PlayerLeaderboardEntry> pfLB;
+    public int pfLBVersion;
+
+    public int pfLBMaxCount = 5;
+    public int pfStartPosition = 0;
+
+    public string LBID1;
+    public string LBName1;
+    public int LBScore1;
+    public int LBRank1;
+
+    public string LBID2;
+    public string LBName2;
+    public int LBScore2;
+    public int LBRank2;
+
+    public string LBID3;
+    public string LBName3;
+    public int LBScore3;
+    public int LBRank3;
+
+    public string LBID4;
+    public string LBName4;
+    public int LBScore4;
+    public int LBRank4;
+
+    public string LBID5;
+    public string LBName5;
+    public int LBScore5;
+    public int LBRank5;
+
+    public string LBID6;
+    public string LBName6;
+    public int LBScore6;
+    public int LBRank6;
+
+    public string LBID7;
+    public string LBName7;
+    public int LBScore7;
+    public int LBRank7;
+
+    public string LBID8;
+    public string LBName8;
+    public int LBScore8;
+    public int LBRank8;
+
+    public string LBID9;
+    public string LBName9;
+    public int LBScore9;
+    public int LBRank9;
+
+    public string LBID10;
+    public string LBName10;
+    public int LBScore10;
+    public int LBRank10;
+
+    /// <summary>
+    /// Next slot to fill, from 1 to 10. Nothing shown resets it, so a second request carries on
+    /// from where the last one stopped.
+    /// </summary>
+    public int getCount = 1;
+
+    /// <summary>
+    /// Clears only the ranks. IDs, names and scores keep their old values.
+    /// </summary>
+    void resetLBRanks() {
+        LBRank1 = 0;
+        LBRank2 = 0;
+        LBRank3 = 0;
+        LBRank4 = 0;
+        LBRank5 = 0;
+        LBRank6 = 0;
+        LBRank7 = 0;
+        LBRank8 = 0;
+        LBRank9 = 0;
+        LBRank10 = 0;
+    }
+
+	// Build the request object and access the API
+	void getLeaderboardPosition() {
+		GetLeaderboardRequest request = new GetLeaderboardRequest {
+            StatisticName = pfStatisticsName,
+			StartPosition = pfStartPosition,
+			MaxResultsCount = pfLBMaxCount
+		};
+		// The reply arrives later through Callback or ErrorCallback. actCon stays unchanged until
+		// then.
+		PlayFabClientAPI.GetLeaderboard(request, Callback, ErrorCallback);
+	}
+	
+	// OnGetLeaderboard callback
+	void Callback (GetLeaderboardResult result) {
+
+
+        // Keeps the whole list, so entries past the tenth can still be reached here.
+        pfLB = result.Leaderboard;
+
+        // The loop variable shadows the pfLB field inside the loop body.
+        foreach (var pfLB in pfLB) {
+            string PlayFabId = pfLB.PlayFabId;
+            string DisplayName = pfLB.DisplayName;
+            int StatValue = pfLB.StatValue;
+            int Position = pfLB.Position;
+
+            Debug.Log("Name:" + DisplayName + ",Score:" + StatValue + ", Rank:" + Position);
+
+
+
+            // The checks run from 10 down to 1 so that each entry fills exactly one slot.
+            // getCount++ can only satisfy a check that has already been passed. In ascending
+            // order, one entry would cascade through every remaining slot. Once getCount passes
+            // 10, later entries fill no slot.
+            if (getCount == 10) {
+                LBID10 = PlayFabId;
+                LBName10 = DisplayName;
+                LBScore10 = StatValue;
+                // Position is zero-based. The first place entry (Position 0) is stored as rank 1.
+                LBRank10 = Position + 1;
+                getCount++;
+            }
+
+            if (getCount == 9) {
+                LBID9 = PlayFabId;
+                LBName9 = DisplayName;
+                LBScore9 = StatValue;
+                LBRank9 = Position + 1;
+                getCount++;
+            }
+
+            if (getCount == 8) {
+                LBID8 = PlayFabId;
+                LBName8 = DisplayName;
+                LBScore8 = StatValue;
+                LBRank8 = Position + 1;
+                getCount++;
+            }
+
+            if (getCount == 7) {
+                LBID7 = PlayFabId;
+                LBName7 = DisplayName;
+                LBScore7 = StatValue;
+                LBRank7 = Position + 1;
+                getCount++;
+            }
+
+
+            if (getCount == 6) {
+                LBID6 = PlayFabId;
+                LBName6 = DisplayName;
+                LBScore6 = StatValue;
+                LBRank6 = Position + 1;
+                getCount++;
+            }
+
+            if (getCount == 5) {
+                LBID5 = PlayFabId;
+                LBName5 = DisplayName;
+                LBScore5 = StatValue;
+                LBRank5 = Position + 1;
+                getCount++;
+            }
+
+            if (getCount == 4) {
+                LBID4 = PlayFabId;
+                LBName4 = DisplayName;
+                LBScore4 = StatValue;
+                LBRank4 = Position + 1;
+                getCount++;
+            }
+
+            if (getCount == 3) {
+                LBID3 = PlayFabId;
+                LBName3 = DisplayName;
+                LBScore3 = StatValue;
+                LBRank3 = Position + 1;
+                getCount++;
+            }
+
+
+            if (getCount == 2) {
+                LBID2 = PlayFabId;
+                LBName2 = DisplayName;
+                LBScore2 = StatValue;
+                LBRank2 = Position + 1;
+                getCount++;
+            }
+
+            if (getCount == 1) {
+                LBID1 = PlayFabId;
+                LBName1 = DisplayName;
+                LBScore1 = StatValue;
+                LBRank1 = Position + 1;
+                getCount++;
+            }
+        }
+			Debug.Log("Get Leaderboard Ok");
+        // Set after every slot is written, so code polling for 1 sees a completed set.
+        actCon = 1;
+    }
+	
+	// OnLeaderboardError 
+	void ErrorCallback (PlayFabError error) {
+        Debug.LogError("Error Get Leaderboard");
+		Debug.LogError(error);
+
+        actCon = 2;
+    }
+}
