@@ -2,6 +2,16 @@
 public partial class scoreShow : UnityEngine.MonoBehaviour
 {
     /// <summary>
+    /// Which digit Score shows: 1000 picks the hundreds of sco.
+    /// </summary>
+    public int div;
+
+    /// <summary>
+    /// The digit that Score computes.
+    /// </summary>
+    public int b;
+
+    /// <summary>
     /// Score
     /// </summary>
     public void Score(int sco)

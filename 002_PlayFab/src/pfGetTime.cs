@@ -23,7 +23,7 @@ public class pfGetTime : MonoBehaviour
         
         // The escaped slash and colon stay literal regardless of the culture's date separators.
         // For example, 5 Mar at 14:07 becomes "03/05/2024 14:07" for that year.
-        getTime = result.Time.ToString("MM" + @"\/" + "dd" + @"\/" + "yyyy" + " HH" + @":" + "mm");
+        getTime = result.Time.ToString("MM" + @"\/" + "dd" + @"\/" + "yyyy" + " HH" + @"\:" + "mm");
 
         Debug.Log(result.Time);
 		Debug.Log("Get Time Ok");
