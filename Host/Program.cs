@@ -56,7 +56,7 @@ public static class Program
             var pair = word.Split('=', 2);
             var field = component.GetType().GetField(pair[0]);
             if (field == null) { Console.WriteLine("no field " + pair[0]); }
-            else { field.SetValue(component, Convert(pair[1], field.FieldType)); }
+            else { field.SetValue(component, Parse(pair[1], field.FieldType)); }
         }
         var methods = words.Skip(1).Where(w => !w.Contains('=')).ToList();
         if (isNew) { methods.InsertRange(0, new[] { "Awake", "Start" }.Where(m => component.GetType().GetMethod(m, AnyInstance) != null)); }
@@ -65,7 +65,7 @@ public static class Program
             var call = word.Split(':', 2);
             var method = component.GetType().GetMethod(call[0], AnyInstance);
             if (method == null) { Console.WriteLine("no method " + call[0]); }
-            else { component.SendMessage(call[0], call.Length == 1 ? null : Convert(call[1], method.GetParameters()[0].ParameterType)); }
+            else { component.SendMessage(call[0], call.Length == 1 ? null : Parse(call[1], method.GetParameters()[0].ParameterType)); }
         }
         foreach (var field in component.GetType().GetFields()) { Console.WriteLine(field.Name + " = " + Show(field.GetValue(component))); }
         foreach (var property in component.GetType().GetProperties()) { Console.WriteLine(property.Name + " = " + Show(property.GetValue(component))); }
@@ -91,11 +91,11 @@ public static class Program
     /// <summary>
     /// A value as its field's or parameter's type: a List of strings from comma-separated items.
     /// </summary>
-    static object Convert(string text, Type type)
+    static object Parse(string text, Type type)
     {
         if (type.IsEnum) { return Enum.Parse(type, text); }
         if (type == typeof(List<string>)) { return text.Split(',').ToList(); }
-        return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+        return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
     }
 
     static string Show(object value)
