@@ -103,6 +103,8 @@ public class PlayFabTests
         Send(board, "resetLBRanks");
         Assert.Equal(new[] { 0, 0 }, new[] { board.LBRank1, board.LBRank2 });
         Assert.Equal(ids[2], board.LBID1);
+        Send(board, "getLeaderboardPosition");
+        Assert.Equal(new[] { 2, 3, 0 }, new[] { board.LBRank1, board.LBRank2, board.LBRank3 });
 
         var pastTheEnd = Send(new pfGetLeaderboard { pfStatisticsName = "PageBoard", pfStartPosition = 3 }, "getLeaderboardPosition");
         Assert.Equal(1, pastTheEnd.actCon);
@@ -123,6 +125,8 @@ public class PlayFabTests
         SignIn("around-3");
         var middle = Send(new pfGetLeaderboardAroundPlayer { pfStatisticsName = "AroundBoard", pfLBMaxCount = 3 }, "getLeaderboard");
         Assert.Equal(new[] { 2, 3, 4 }, new[] { middle.LBRank1, middle.LBRank2, middle.LBRank3 });
+        Send(top, "getLeaderboard");
+        Assert.Equal(new[] { ids[3], ids[2], ids[1] }, new[] { top.LBID1, top.LBID2, top.LBID3 });
 
         SignIn("around-none");
         var below = Send(new pfGetLeaderboardAroundPlayer { pfStatisticsName = "AroundBoard", pfLBMaxCount = 3 }, "getLeaderboard");

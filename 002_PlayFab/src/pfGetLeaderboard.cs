@@ -69,8 +69,7 @@ public class pfGetLeaderboard : MonoBehaviour
     public int LBRank10;
 
     /// <summary>
-    /// Next slot to fill, from 1 to 10. Nothing shown resets it, so a second request carries on
-    /// from where the last one stopped.
+    /// Next slot to fill, from 1 to 10. Each reply starts again from slot 1.
     /// </summary>
     public int getCount = 1;
 
@@ -108,6 +107,7 @@ public class pfGetLeaderboard : MonoBehaviour
 
         // Keeps the whole list, so entries past the tenth can still be reached here.
         pfLB = result.Leaderboard;
+        getCount = 1;
 
         // The loop variable shadows the pfLB field inside the loop body.
         foreach (var pfLB in pfLB) {

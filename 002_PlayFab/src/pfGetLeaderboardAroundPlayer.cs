@@ -68,8 +68,7 @@ public class pfGetLeaderboardAroundPlayer : MonoBehaviour
     public int LBRank10;
 
     /// <summary>
-    /// Next slot, from 1 to 10. It is never reset here, so repeated requests keep advancing past
-    /// the slots already used.
+    /// Next slot, from 1 to 10. Each reply starts again from slot 1.
     /// </summary>
     public int getCount = 1;
 
@@ -104,6 +103,7 @@ public class pfGetLeaderboardAroundPlayer : MonoBehaviour
 
 
         pfLB = result.Leaderboard;
+        getCount = 1;
 
         // The loop variable hides the pfLB field inside the loop.
         foreach (var pfLB in pfLB) {

@@ -32,8 +32,8 @@ public class pfGetTitleData : MonoBehaviour
     }
 
 	void GetTitleData1() {
-        // Keys are appended to the list each call and never removed. Repeated calls send a growing
-        // list with duplicate keys.
+        // Each call sends only its own keys.
+        pfGetKey1.Clear();
         pfGetKey1.Add(k1);
         var request = new GetTitleDataRequest {
             Keys = pfGetKey1};
@@ -41,6 +41,7 @@ public class pfGetTitleData : MonoBehaviour
 	}
 	
 	void GetTitleData2() {
+        pfGetKey1.Clear();
         pfGetKey1.Add(k1);
         pfGetKey1.Add(k2);
         var request = new GetTitleDataRequest {
@@ -49,6 +50,7 @@ public class pfGetTitleData : MonoBehaviour
 	}
 	
 	void GetTitleData3() {
+        pfGetKey1.Clear();
         pfGetKey1.Add(k1);
         pfGetKey1.Add(k2);
         pfGetKey1.Add(k3);
@@ -59,6 +61,7 @@ public class pfGetTitleData : MonoBehaviour
 	}
 	
 	void GetTitleData4() {
+        pfGetKey1.Clear();
         pfGetKey1.Add(k1);
         pfGetKey1.Add(k2);
         pfGetKey1.Add(k3);

@@ -27,12 +27,12 @@ public class pfGetUserData : MonoBehaviour
 	
 	// OnGetUserData callback
 	void Callback (GetUserDataResult result) {
+        getCount = 1;
 		foreach (var eachEntry in result.Data) {
 			Debug.Log("    " + eachEntry.Key + " == " + eachEntry.Value.Value);
 
 			// Checked before getCount == 1 so that one entry cannot fill both fields. Values go in
-			// the order the reply lists them, not by key. getCount is never reset, so a second
-			// call stores nothing.
+			// the order the reply lists them, not by key.
 			if (getCount == 2) {					
 				getk2 = eachEntry.Value.Value;
                 getCount++;
