@@ -17,7 +17,7 @@ public partial class scoreShow : UnityEngine.MonoBehaviour
     public void Score(int sco)
     {
         // One digit: div 1000, sco 4567 gives 567 / 100 = 5; div must be 10 or more.
-        b = (int)UnityEngine.Mathf.Floor((float)(sco % div / (div / 10)));
+        b = (int)UnityEngine.Mathf.Floor(sco % div / (div / 10));
     }
 
     public void Main()
