@@ -109,12 +109,11 @@ public class pfGetLeaderboard : MonoBehaviour
         pfLB = result.Leaderboard;
         getCount = 1;
 
-        // The loop variable shadows the pfLB field inside the loop body.
-        foreach (var pfLB in pfLB) {
-            string PlayFabId = pfLB.PlayFabId;
-            string DisplayName = pfLB.DisplayName;
-            int StatValue = pfLB.StatValue;
-            int Position = pfLB.Position;
+        foreach (var eachEntry in pfLB) {
+            string PlayFabId = eachEntry.PlayFabId;
+            string DisplayName = eachEntry.DisplayName;
+            int StatValue = eachEntry.StatValue;
+            int Position = eachEntry.Position;
 
             Debug.Log("Name:" + DisplayName + ",Score:" + StatValue + ", Rank:" + Position);
 
